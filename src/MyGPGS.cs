@@ -8,6 +8,7 @@ using System;
 public class MyGPGS : MonoBehaviour
 {
     private static MyGPGS s_Controller;
+    private bool signedIn;
 
     public static MyGPGS Instance
     {
@@ -50,18 +51,20 @@ public class MyGPGS : MonoBehaviour
 
     private void OnPlayerConnected()
     {
+        signedIn = true;
     }
 
     private void OnPlayerDisconnected()
     {
+        signedIn = false;
     }
 
     /// <summary>
-    /// Always reports signed out, whatever the connection state.
+    /// Reports whether the player is signed in, as the last connection event told.
     /// </summary>
     public bool IsSignedIn()
     {
-        return false;
+        return signedIn;
     }
 
     public void UnlockAchievement(string id)

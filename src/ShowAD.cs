@@ -1,13 +1,16 @@
 using UnityEngine;
 
 /// <summary>
-/// Each Show call adds the handlers again, so after several calls one load event shows the
-/// interstitial once per subscription.
+/// Each Show call replaces its handlers rather than adding them again, so each load event shows
+/// the interstitial once.
 /// </summary>
 public class ShowAD : MonoBehaviour {
     public void Show() 
     {
         GoogleMobileAd.Init ();
+        GoogleMobileAd.OnInterstitialLoaded -= OnInterstisialsLoaded;
+        GoogleMobileAd.OnInterstitialOpened -= OnInterstisialsOpen;
+        GoogleMobileAd.OnInterstitialClosed -= OnInterstisialsClosed;
         GoogleMobileAd.OnInterstitialLoaded += OnInterstisialsLoaded;
         GoogleMobileAd.OnInterstitialOpened += OnInterstisialsOpen;
         GoogleMobileAd.OnInterstitialClosed += OnInterstisialsClosed;
