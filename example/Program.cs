@@ -102,7 +102,8 @@ static class Program {
 			Input.scrollWheel = 0f;
 		}
 		foreach (var go in GameObject.all) {
-			if (!before.TryGetValue(go, out var was) || was != Describe(go)) Console.WriteLine(Describe(go));
+			var now = Describe(go);
+			if (!before.TryGetValue(go, out var was) || was != now) Console.WriteLine(now);
 		}
 	}
 

@@ -79,7 +79,10 @@ namespace Soomla.Store {
 			foreach (var good in goods.Values) {
 				var line = good.itemId + " (" + good.GetType().Name + "): " + good.purchaseType.productId + " at "
 					+ good.purchaseType.price.ToString(CultureInfo.InvariantCulture);
-				if (good is SingleUsePackVG pack) line += ", credits " + pack.amount + " x " + goods[pack.goodItemId].itemId + " (" + goods[pack.goodItemId].GetType().Name + ")";
+				if (good is SingleUsePackVG pack) {
+					var credited = goods[pack.goodItemId];
+					line += ", credits " + pack.amount + " x " + credited.itemId + " (" + credited.GetType().Name + ")";
+				}
 				Debug.Log(line);
 			}
 		}
