@@ -58,9 +58,12 @@ static class Program {
 		}
 	}
 
-	/// <summary>Destroys the objects not marked DontDestroyOnLoad, then makes the scene's objects.</summary>
+	/// <summary>Destroys the objects not marked DontDestroyOnLoad, calling OnDestroy, then makes the scene's objects.</summary>
 	static void Load() {
-		foreach (var go in GameObject.all.ToArray()) if (!go.dontDestroyOnLoad) Object.Destroy(go);
+		foreach (var go in GameObject.all.ToArray()) if (!go.dontDestroyOnLoad) {
+			foreach (var c in go.components) Call(c, "OnDestroy");
+			Object.Destroy(go);
+		}
 		Add("camera", Vector3.zero, typeof(Camera), typeof(TFOrbitCamera));
 		Add("lookat", new Vector3(0f, 0f, 5f), typeof(LookAt));
 		Add("lookat0", new Vector3(10f, 0f, 0f), typeof(LookAt0));

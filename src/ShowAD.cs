@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Each Show call replaces its handlers rather than adding them again, so each load event shows
-/// the interstitial once.
+/// Each Show call replaces its handlers rather than adding them again, and OnDestroy removes them,
+/// so each load event shows the interstitial once.
 /// </summary>
 public class ShowAD : MonoBehaviour {
     public void Show() 
@@ -31,5 +31,12 @@ public class ShowAD : MonoBehaviour {
     
     void OnInterstisialsClosed()
     {
+    }
+
+    void OnDestroy()
+    {
+        GoogleMobileAd.OnInterstitialLoaded -= OnInterstisialsLoaded;
+        GoogleMobileAd.OnInterstitialOpened -= OnInterstisialsOpen;
+        GoogleMobileAd.OnInterstitialClosed -= OnInterstisialsClosed;
     }
 }
