@@ -8,35 +8,35 @@ public class ShowAD : MonoBehaviour {
     public void Show() 
     {
         GoogleMobileAd.Init ();
-        GoogleMobileAd.OnInterstitialLoaded -= OnInterstisialsLoaded;
-        GoogleMobileAd.OnInterstitialOpened -= OnInterstisialsOpen;
-        GoogleMobileAd.OnInterstitialClosed -= OnInterstisialsClosed;
-        GoogleMobileAd.OnInterstitialLoaded += OnInterstisialsLoaded;
-        GoogleMobileAd.OnInterstitialOpened += OnInterstisialsOpen;
-        GoogleMobileAd.OnInterstitialClosed += OnInterstisialsClosed;
+        GoogleMobileAd.OnInterstitialLoaded -= OnInterstitialsLoaded;
+        GoogleMobileAd.OnInterstitialOpened -= OnInterstitialsOpen;
+        GoogleMobileAd.OnInterstitialClosed -= OnInterstitialsClosed;
+        GoogleMobileAd.OnInterstitialLoaded += OnInterstitialsLoaded;
+        GoogleMobileAd.OnInterstitialOpened += OnInterstitialsOpen;
+        GoogleMobileAd.OnInterstitialClosed += OnInterstitialsClosed;
         GoogleMobileAd.LoadInterstitialAd ();
     }
 
     /// <summary>
     /// Shows the interstitial as soon as it has loaded.
     /// </summary>
-    void OnInterstisialsLoaded() 
+    void OnInterstitialsLoaded() 
     {
         GoogleMobileAd.ShowInterstitialAd ();
     }
 
-    void OnInterstisialsOpen()
+    void OnInterstitialsOpen()
     {
     }
     
-    void OnInterstisialsClosed()
+    void OnInterstitialsClosed()
     {
     }
 
     void OnDestroy()
     {
-        GoogleMobileAd.OnInterstitialLoaded -= OnInterstisialsLoaded;
-        GoogleMobileAd.OnInterstitialOpened -= OnInterstisialsOpen;
-        GoogleMobileAd.OnInterstitialClosed -= OnInterstisialsClosed;
+        GoogleMobileAd.OnInterstitialLoaded -= OnInterstitialsLoaded;
+        GoogleMobileAd.OnInterstitialOpened -= OnInterstitialsOpen;
+        GoogleMobileAd.OnInterstitialClosed -= OnInterstitialsClosed;
     }
 }
