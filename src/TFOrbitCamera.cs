@@ -6,7 +6,7 @@ using UnityEngine;
 public class TFOrbitCamera : MonoBehaviour {
 	
 	private float ry = 0.0f, rx = 45.0f, zoom = 300.0f;
-	private Vector3 pos = Vector3.zero, lmp = Vector3.zero;
+	private Vector3 pos = Vector3.zero, lastMousePosition = Vector3.zero;
 
 	void Start () {
 		UpdateTransform();
@@ -14,11 +14,11 @@ public class TFOrbitCamera : MonoBehaviour {
 	
 	void Update () {
 		if (Input.GetMouseButtonDown(0) || Input.GetMouseButtonDown(2)) {
-			lmp = Input.mousePosition;
+			lastMousePosition = Input.mousePosition;
 		}
 		if (Input.GetMouseButton(0)) {
-			var delta = Input.mousePosition - lmp;
-			lmp = Input.mousePosition;
+			var delta = Input.mousePosition - lastMousePosition;
+			lastMousePosition = Input.mousePosition;
 			var dx = delta.x * 0.5f;
 			var dy = delta.y * 0.5f;
 			rx -= dy;
@@ -31,8 +31,8 @@ public class TFOrbitCamera : MonoBehaviour {
 			UpdateTransform();
 		}
 		if (Input.GetMouseButton(2)) {
-			var delta = Input.mousePosition - lmp;
-			lmp = Input.mousePosition;
+			var delta = Input.mousePosition - lastMousePosition;
+			lastMousePosition = Input.mousePosition;
 			var d = Vector3.zero;
 			d.z = -delta.y;
 			d.x = -delta.x;
@@ -41,10 +41,10 @@ public class TFOrbitCamera : MonoBehaviour {
 			pos += Quaternion.AngleAxis(ry, Vector3.up) * d * zoom * 0.005f;
 			UpdateTransform();
 		}
-		var wd = Input.GetAxis("Mouse ScrollWheel");
-		if (wd != 0.0f) {
+		var wheelDelta = Input.GetAxis("Mouse ScrollWheel");
+		if (wheelDelta != 0.0f) {
 			// Zoom changes in proportion to itself: a 0.1 wheel step at 300 gives 270.
-			zoom -= wd * zoom;
+			zoom -= wheelDelta * zoom;
 			zoom = Mathf.Clamp(zoom, 10.0f, 2000.0f);
 			UpdateTransform();
 		}		
