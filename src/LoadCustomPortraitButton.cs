@@ -19,8 +19,7 @@ public class LoadCustomPortraitButton : MonoBehaviour {
 			Debug.Log ("Load image succesfull: [" + result.image.width + "," + result.image.height + "]");
 			material.mainTexture = result.image;
 			
-			byte[]  jpg   = result.image.EncodeToJPG ();
-			File.WriteAllBytes (CustomPortraitLoader.GetPath (), jpg);
+			File.WriteAllBytes (CustomPortraitLoader.GetPath (), result.image.EncodeToJPG ());
 		}
 		// Unsubscribes whether or not the pick succeeded, so each click adds exactly one handler
 		// and the next click does not double-fire.

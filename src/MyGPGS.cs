@@ -77,7 +77,7 @@ public class MyGPGS : MonoBehaviour
     /// </summary>
     public void IncrementAchievement(string id, long count)
     {
-        SA_Singleton<UM_GameServiceManager>.instance.IncrementAchievement(id, (float)count * 0.01f);
+        SA_Singleton<UM_GameServiceManager>.instance.IncrementAchievement(id, count * 0.01f);
     }
 
     public void ShowAchievements()

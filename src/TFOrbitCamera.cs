@@ -19,10 +19,8 @@ public class TFOrbitCamera : MonoBehaviour {
 		if (Input.GetMouseButton(0)) {
 			var delta = Input.mousePosition - lastMousePosition;
 			lastMousePosition = Input.mousePosition;
-			var dx = delta.x * 0.5f;
-			var dy = delta.y * 0.5f;
-			rx -= dy;
-			ry += dx;
+			rx -= delta.y * 0.5f;
+			ry += delta.x * 0.5f;
 			while (ry > 360.0f) ry -= 360.0f;
 			while (ry < 0.0f) ry += 360.0f;
 			// Pitch stays between 1 and 89 so the camera never flips over the top or goes below
